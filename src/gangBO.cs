@@ -1,0 +1,5 @@
+public class gangBO {
+
+	public int gold;
+	public float CashInHand;
+}
