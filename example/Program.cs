@@ -67,3 +67,16 @@ foreach (TankUpgradesFillerBar bar in panel.attributeStatsFiller)
 
 int level = PreferenceManager.getAirGunZoomLevel(selected) + 1;
 Console.WriteLine("next zoom level " + level + ": " + prices.GetZoomCost(level) + " cash, " + prices.GetZoomCostGold(level) + " gold");
+
+// the upgrade round trip, as the workshop's buttons would, from the player's saved balance
+Constants.setPlayerCoins(50);
+Constants.setPlayerCash(1000);
+ItemUpgradeManager.LoadBackup();
+int cost = prices.GetZoomCost(level);
+Constants.setPlayerCash(Constants.getPlayerCash() - cost);
+PreferenceManager.setAirGunZoom(selected, PreferenceManager.getAirGunZoom(selected) + 1);
+PreferenceManager.setAirGunZoomLevel(selected, level);
+ItemUpgradeManager.itemUpgraded(cost, 0);
+Console.WriteLine("bought zoom level " + level + " for " + cost + " cash: cash " + Constants.getPlayerCash() + ", pending " + ItemUpgradeManager.getIsUpgradePending());
+ItemUpgradeManager.UpgradeItems(prices, (status, message) =>
+	Console.WriteLine("upgrade sent to " + ServerCallHandler.CONTROLLER_URL + ": " + status + ", " + message + "; gold " + Constants.getPlayerCoins() + ", cash " + Constants.getPlayerCash()));

@@ -14,7 +14,7 @@ public class ItemUpgradeManager  {
 	public static string Key_goldDelta="GoldDelta";
 
 	//get status of upgrade
-	public static string KEY_IS_UPGRADE_PENDING;
+	public static string KEY_IS_UPGRADE_PENDING="IsUpgradePending";
 
 	//Backup data
 	public static string backUp="bkp";
