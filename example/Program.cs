@@ -3,6 +3,9 @@
 using System;
 using UnityEngine;
 
+// sign in at launch, as the game does
+Social.localUser.Authenticate(success => Console.WriteLine("signed in: " + success));
+
 // the garage item, turned by drags
 GameObject item = new GameObject();
 Rigidbody body = item.AddComponent<Rigidbody>();
@@ -80,3 +83,13 @@ ItemUpgradeManager.itemUpgraded(cost, 0);
 Console.WriteLine("bought zoom level " + level + " for " + cost + " cash: cash " + Constants.getPlayerCash() + ", pending " + ItemUpgradeManager.getIsUpgradePending());
 ItemUpgradeManager.UpgradeItems(prices, (status, message) =>
 	Console.WriteLine("upgrade sent to " + ServerCallHandler.CONTROLLER_URL + ": " + status + ", " + message + "; gold " + Constants.getPlayerCoins() + ", cash " + Constants.getPlayerCash()));
+
+// scores and achievements
+PlayServicesManager.SubmitScoreXP(1500);
+PlayServicesManager.UnlockAchievement(PlayServicesManager.A_FIRST_UPGRADE);
+PlayServicesManager.ShowLeaderboard();
+PlayServicesManager.ShowAchievement();
+foreach (var score in Social.reportedScores)
+	Console.WriteLine("score reported: " + score.Value + " to " + score.Key);
+foreach (var progress in Social.reportedProgress)
+	Console.WriteLine("achievement reported: " + progress.Key + " at " + progress.Value);

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Leaderboard and achievement calls currently only check sign-in and submit nothing.
+/// Submits leaderboard scores and unlocks achievements for a signed-in user, and opens the
+/// platform's leaderboard and achievement screens.
 /// </summary>
 public class PlayServicesManager{
 
@@ -52,13 +53,12 @@ public class PlayServicesManager{
 	//submit score for leaderboard
 	public static void SubmitScoreXP (int XP)
 	{
-		// Every submit returns at once when the local user is not signed in through Social;
-		// signed-in users fall through to an empty body, so nothing is sent either way.
+		// Every submit returns at once when the local user is not signed in through Social.
 		if (!Social.localUser.authenticated)
 		{ 
 			return;
 		}
-
+		Social.ReportScore(XP, LEADERBOARD_ID_XP, OnSubmitScore);
 	}
 	
 	public static void SubmitScoreHUNTS (int HUNTS)
@@ -67,7 +67,7 @@ public class PlayServicesManager{
 		{ 
 			return;
 		}
-		
+		Social.ReportScore(HUNTS, LEADERBOARD_ID_HUNTS, OnSubmitScore);
 	}
 
 	public static void SubmitScoreKILLS (int KIllS)
@@ -76,32 +76,33 @@ public class PlayServicesManager{
 		{ 
 			return;
 		}
-		
+		Social.ReportScore(KIllS, LEADERBOARD_ID_KILLS, OnSubmitScore);
 	}
 	// OnSubmitScore callback
 	private static void OnSubmitScore(bool result) 
 	{
-		// Logs the result of a score submission; nothing shown here passes this as a callback.
+		// Logs the result of a score submission.
 		Debug.Log("GPGUI: OnSubmitScore: " + result);
 	}
 
 	public static void ShowLeaderboard()
 	{
+		Social.ShowLeaderboardUI();
 	}
 
 	//unlock achievement
 	public static void UnlockAchievement(string achievementId)
 	{
-		// Same sign-in check as the score submits; the achievement ID is never used after it.
+		// Same sign-in check as the score submits.
 		if (!Social.localUser.authenticated)
 		{ 
 			return;
 		}
-		
+		Social.ReportProgress(achievementId, 100, OnUnlockAC);
 	}
 	
 	/// <summary>
-	/// Logs the result of an achievement unlock; it is public but nothing shown here calls it.
+	/// Logs the result of an achievement unlock.
 	/// </summary>
 	public static void OnUnlockAC(bool result){
 		Debug.Log("OnUnlockAC "+result);
@@ -110,6 +111,7 @@ public class PlayServicesManager{
 	//show achievements
 	public static void ShowAchievement()
 	{
+		Social.ShowAchievementsUI();
 	}
 
 }

@@ -134,14 +134,33 @@ namespace UnityEngine
 		public static void DeleteAll() { values.Clear(); }
 	}
 
-	// The platform's sign-in and scores service is not reached.
+	// The platform's sign-in and scores service is not reached: sign-in always succeeds and every
+	// report is kept here and answered true.
 	public static class Social
 	{
 		public static LocalUser localUser = new LocalUser();
+		public static List<KeyValuePair<string, long>> reportedScores = new List<KeyValuePair<string, long>>();
+		public static List<KeyValuePair<string, double>> reportedProgress = new List<KeyValuePair<string, double>>();
+
+		public static void ReportScore(long score, string board, Action<bool> callback)
+		{
+			reportedScores.Add(new KeyValuePair<string, long>(board, score));
+			callback(true);
+		}
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
+			callback(true);
+		}
+
+		public static void ShowLeaderboardUI() { Console.WriteLine("Social: leaderboards shown"); }
+		public static void ShowAchievementsUI() { Console.WriteLine("Social: achievements shown"); }
 	}
 
 	public class LocalUser
 	{
 		public bool authenticated { get; private set; }
+		public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
 	}
 }
