@@ -78,14 +78,14 @@ public class Tank3DSoundManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Waits time seconds, plays the clip, waits time2 seconds and plays it again.
+	/// Waits delay seconds, plays the source's clip, waits repeatDelay seconds and plays it again.
 	/// </summary>
-	IEnumerator DelayedPlay (AudioSource clip , float time, float time2)
+	IEnumerator DelayedPlay (AudioSource source , float delay, float repeatDelay)
 	{
-		yield return new WaitForSeconds (time);
-		clip.PlayOneShot (clip.clip);
-		yield return new WaitForSeconds (time2);
-		clip.PlayOneShot (clip.clip);
+		yield return new WaitForSeconds (delay);
+		source.PlayOneShot (source.clip);
+		yield return new WaitForSeconds (repeatDelay);
+		source.PlayOneShot (source.clip);
 	}
 
 	/// <summary>
