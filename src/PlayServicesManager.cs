@@ -70,13 +70,13 @@ public class PlayServicesManager{
 		Social.ReportScore(HUNTS, LEADERBOARD_ID_HUNTS, OnSubmitScore);
 	}
 
-	public static void SubmitScoreKILLS (int KIllS)
+	public static void SubmitScoreKILLS (int KILLS)
 	{
 		if (!Social.localUser.authenticated)
 		{ 
 			return;
 		}
-		Social.ReportScore(KIllS, LEADERBOARD_ID_KILLS, OnSubmitScore);
+		Social.ReportScore(KILLS, LEADERBOARD_ID_KILLS, OnSubmitScore);
 	}
 	// OnSubmitScore callback
 	private static void OnSubmitScore(bool result) 
